@@ -1,0 +1,92 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Spawns enemies at four points after random delays until enemysAlive reaches MaxEnemys.
+/// </summary>
+public class Spawn : MonoBehaviour {
+	public int minTime;
+	public int maxTime;
+	private float time;
+	private float time1T;
+	private float time2T;
+	private float time3T;
+	public bool spawn;
+	public GameObject spawning;
+	public GameObject spawnPlace01;
+	public GameObject spawnPlace02;
+	public GameObject spawnPlace03;
+	public GameObject spawnPlace04;
+	public int EnemySpawned;
+	public static int enemysAlive = 0;
+	public int MaxEnemys = 25;
+	// Use this for initialization
+	void Start () {
+		// This static counter is reset for each scene; Enemy lowers it on every kill.
+		enemysAlive = 0;
+		EnemySpawned = 0;
+		spawn = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		//in this part all the spawning function is here to find where it spawns
+		if (enemysAlive >= MaxEnemys) {
+			spawn = false;
+			// At the cap, any pending spawns are cancelled.
+			StopAllCoroutines();
+		}  else if (enemysAlive < MaxEnemys) {
+			spawn = true;
+		}
+		if(spawn){
+			Here ();
+		}
+	}
+	void Here () {
+		// Integer Random.Range excludes maxTime, so delays run from minTime to maxTime-1 whole
+		// seconds.
+		time = Random.Range(minTime, maxTime);
+		StartCoroutine (time1());
+		time1T = Random.Range (minTime, maxTime);
+		StartCoroutine (time2());
+		time2T = Random.Range (minTime, maxTime);
+		StartCoroutine (time3());
+		time3T = Random.Range (minTime, maxTime);
+		StartCoroutine (time4());
+	}
+	IEnumerator time1 () {
+		// Each timer runs up to its yield at once, so spawn is already false when Here returns. It
+		// is set again only when a timer finishes.
+		spawn = false;
+		yield return new WaitForSeconds(time);
+		//how long it should wait till it spawns
+		Instantiate (spawning, spawnPlace01.transform.position, Quaternion.identity);
+		EnemySpawned += 1;
+		enemysAlive += 1;
+		spawn = true;
+	}
+	IEnumerator time2 () {
+		spawn = false;
+		yield return new WaitForSeconds(time1T);
+		Instantiate (spawning, spawnPlace02.transform.position, Quaternion.identity);
+		EnemySpawned += 1;
+		enemysAlive += 1;
+		spawn = true;
+	}
+	IEnumerator time3 () {
+		spawn = false;
+		yield return new WaitForSeconds(time2T);
+		Instantiate (spawning, spawnPlace03.transform.position, Quaternion.identity);
+		EnemySpawned += 1;
+		enemysAlive += 1;
+		spawn = true;
+	}
+	IEnumerator time4 () {
+		spawn = false;
+		yield return new WaitForSeconds(time3T);
+		Instantiate (spawning, spawnPlace04.transform.position, Quaternion.identity);
+		EnemySpawned += 1;
+		enemysAlive += 1;
+		spawn = true;
+	}
+}
