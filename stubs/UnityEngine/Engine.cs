@@ -55,10 +55,13 @@ namespace UnityEngine {
 					Step (running);
 				}
 			}
-			foreach (var script in Scripts ()) {
-				Send (script, "OnGUI");
+			if (click != null) {
+				// As the engine does, a click gets a pass of its own before the frame is drawn.
+				Draw ();
+				screen.Clear ();
+				click = null;
 			}
-			click = null;
+			Draw ();
 			Input.keys.Clear ();
 			Input.axes.Clear ();
 			objects.RemoveAll (doomed.Contains);
@@ -69,6 +72,12 @@ namespace UnityEngine {
 			}
 			Load (levelToLoad);
 			return true;
+		}
+
+		static void Draw () {
+			foreach (var script in Scripts ()) {
+				Send (script, "OnGUI");
+			}
 		}
 
 		static List<MonoBehaviour> Scripts () => objects.SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
