@@ -70,6 +70,7 @@ public static class Program {
 			var p = tagged.transform.position;
 			Console.WriteLine (string.Join (" ", tagged.tag, Round (p.x), Round (p.y), Round (p.z)));
 		}
+		Console.WriteLine ();
 	}
 
 	static float Number (string text) => float.Parse (text, CultureInfo.InvariantCulture);

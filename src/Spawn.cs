@@ -59,6 +59,11 @@ public class Spawn : MonoBehaviour {
 		// is set again only when a timer finishes.
 		spawn = false;
 		yield return new WaitForSeconds(time);
+		// Timers that end in the frame the cap is reached, before Update cancels the rest, spawn
+		// nothing.
+		if (enemysAlive >= MaxEnemys) {
+			yield break;
+		}
 		//how long it should wait till it spawns
 		Instantiate (spawning, spawnPlace01.transform.position, Quaternion.identity);
 		EnemySpawned += 1;
@@ -68,6 +73,9 @@ public class Spawn : MonoBehaviour {
 	IEnumerator time2 () {
 		spawn = false;
 		yield return new WaitForSeconds(time1T);
+		if (enemysAlive >= MaxEnemys) {
+			yield break;
+		}
 		Instantiate (spawning, spawnPlace02.transform.position, Quaternion.identity);
 		EnemySpawned += 1;
 		enemysAlive += 1;
@@ -76,6 +84,9 @@ public class Spawn : MonoBehaviour {
 	IEnumerator time3 () {
 		spawn = false;
 		yield return new WaitForSeconds(time2T);
+		if (enemysAlive >= MaxEnemys) {
+			yield break;
+		}
 		Instantiate (spawning, spawnPlace03.transform.position, Quaternion.identity);
 		EnemySpawned += 1;
 		enemysAlive += 1;
@@ -84,6 +95,9 @@ public class Spawn : MonoBehaviour {
 	IEnumerator time4 () {
 		spawn = false;
 		yield return new WaitForSeconds(time3T);
+		if (enemysAlive >= MaxEnemys) {
+			yield break;
+		}
 		Instantiate (spawning, spawnPlace04.transform.position, Quaternion.identity);
 		EnemySpawned += 1;
 		enemysAlive += 1;

@@ -6,11 +6,11 @@ public class MenuTests {
 	[Fact]
 	public void SetupRunsOnceThenStartsAtTheMenu () {
 		var start = new Start ();
-		Assert.Equal ("Menu\nWAR GAME: 2\n[Start Game]\n[Upgrades]\n[High Score]\n[Online Help]\n[Reset Game]\n[Exit]\n", start.Run ().Single ());
+		Assert.Equal ("== Menu\nWAR GAME: 2\n[Start Game]\n[Upgrades]\n[High Score]\n[Online Help]\n[Reset Game]\n[Exit]\n", start.Run ().Single ());
 		Assert.Equal (new[] { "Setup: 50", "look: 1" }, File.ReadAllLines (start.Saves + "SetUpGame.txt"));
 		Assert.Contains ("Rounds: 50", File.ReadAllLines (start.Game));
 		File.WriteAllText (start.Saves + "SetUpGame.txt", "Setup: 70\n");
-		Assert.StartsWith ("Menu\n", start.Run ().Single ());
+		Assert.StartsWith ("== Menu\n", start.Run ().Single ());
 		Assert.Equal ("Setup: 70\n", File.ReadAllText (start.Saves + "SetUpGame.txt"));
 		Assert.Contains ("Rounds: 50", File.ReadAllLines (start.Game));
 	}
@@ -20,8 +20,8 @@ public class MenuTests {
 		var screens = new Start ().Run ("click Upgrades", "click Exit", "click High Score", "click Go Back", "click Online Help",
 			"click Reset Game", "click No", "click Start Game", "key Escape", "click Save & Quit", "click Exit", "click Start Game");
 		var levels = new[] { "Menu", "Update", "Menu", "MenuScore", "Menu", "Menu", "DeleteGamePlay", "Menu", "Level1", "Level1", "Menu" };
-		Assert.Equal (levels, screens.Select (s => s.Split ('\n')[0]));
-		Assert.StartsWith ("open URL: \n", screens[4].Split ("[Exit]\n")[1]);
+		Assert.Equal (levels, screens.Select (s => s.Split ("== ")[1].Split ('\n')[0]));
+		Assert.StartsWith ("open URL: \n== Menu\n", screens[5]);
 		Assert.DoesNotContain (screens, s => s.Contains ("[Maps]"));
 	}
 
@@ -70,9 +70,9 @@ public class MenuTests {
 		var start = new Start ();
 		start.Save ("Maps Unlocked:1", "Map:True");
 		var screens = start.Run ("click Maps", "click Back", "click Maps", "click Map_02");
-		Assert.Equal ("LoadMaps\nWAR GAME: Maps\n[Map_01]\n[Map_02]\n[Back]\n", screens[1]);
-		Assert.StartsWith ("Menu\n", screens[2]);
-		Assert.StartsWith ("Map2\n", screens[4]);
+		Assert.Equal ("== LoadMaps\nWAR GAME: Maps\n[Map_01]\n[Map_02]\n[Back]\n", screens[1]);
+		Assert.StartsWith ("== Menu\n", screens[2]);
+		Assert.StartsWith ("== Map2\n", screens[4]);
 	}
 
 	[Fact]
@@ -80,15 +80,15 @@ public class MenuTests {
 		var start = new Start ();
 		start.Save ("HS:42");
 		var screens = start.Run ("click High Score", "click Go Back");
-		Assert.Equal ("MenuScore\nWAR GAME: 2\nBest Score: 42\n[Go Back]\n", screens[1]);
-		Assert.StartsWith ("Menu\n", screens[2]);
+		Assert.Equal ("== MenuScore\nWAR GAME: 2\nBest Score: 42\n[Go Back]\n", screens[1]);
+		Assert.StartsWith ("== Menu\n", screens[2]);
 	}
 
 	[Fact]
 	public void ResetDeletesTheSavesAndQuits () {
 		var start = new Start ();
 		var screens = start.Run ("click Reset Game", "click No", "click Reset Game", "click Yes", "click Start Game");
-		Assert.Equal (new[] { "Menu", "DeleteGamePlay", "Menu", "DeleteGamePlay" }, screens.Select (s => s.Split ('\n')[0]));
+		Assert.Equal (new[] { "== Menu", "== DeleteGamePlay", "== Menu", "== DeleteGamePlay" }, screens.Select (s => s.Split ('\n')[0]));
 		Assert.False (Directory.Exists (start.Saves));
 		start.Run ();
 		Assert.True (File.Exists (start.Saves + "SetUpGame.txt"));
