@@ -64,7 +64,7 @@ public class Enemy : MonoBehaviour {
 		// Looks at the target at its own height, so the enemy turns only around the vertical axis.
 		transform.LookAt (new Vector3 (Target.position.x, transform.position.y, Target.position.z));
 		myTransform.Translate(Vector3.forward * Time.deltaTime * speed);
-		myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(Target.position + myTransform.position), rotationSpeed * Time.deltaTime);
+		myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(Target.position - myTransform.position), rotationSpeed * Time.deltaTime);
 	}
 	void OnTriggerEnter (Collider other) {
 		if (other.tag == "Bullet") {

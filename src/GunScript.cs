@@ -21,6 +21,8 @@ public class GunScript : MonoBehaviour {
 	private int ammoMax = 100;
 	private float gunShotsTimed;
 	private bool reloadUntil;
+	// Set while a reload waits, so that another press does not start a second one.
+	private bool reloading;
 	public GUIStyle gui;
 	// Use this for initialization
 	void Start () {
@@ -80,7 +82,7 @@ public class GunScript : MonoBehaviour {
 	}
 	void ReloadV () {
 		// A reload needs a magazine that is not full and at least one full magazine in reserve.
-		if (Input.GetKeyDown(KeyCode.R) && ammo < Score.Rounds && allAmmo >= Score.Rounds){
+		if (Input.GetKeyDown(KeyCode.R) && !reloading && ammo < Score.Rounds && allAmmo >= Score.Rounds){
 			reloadUntil = true;
 		}
 		if (reloadUntil) {
@@ -90,6 +92,7 @@ public class GunScript : MonoBehaviour {
 	}
 	IEnumerator ReloadTime () {
 		reloadUntil = false;
+		reloading = true;
 		yield return new WaitForSeconds (1.6f);
 		GameObject ReloadingSound = Instantiate (reloadSound, transform.position, transform.rotation) as GameObject;
 		ReloadingSound.transform.parent = transform;
@@ -97,6 +100,7 @@ public class GunScript : MonoBehaviour {
 		// next frame.
 		ammo = ammo + Score.Rounds;
 		allAmmo = allAmmo - Score.Rounds;
+		reloading = false;
 		StopCoroutine ("ReloadTime");
 	}
 	void OnGUI () {

@@ -34,6 +34,7 @@ public class PauseMenu : MonoBehaviour {
 			if (GUILayout.Button("Save & Quit")){
 				// Unpauses before leaving, so a time scale of 0 is not carried into the menu.
 				paused = false;
+				Time.timeScale = 1;
 				Application.LoadLevel("Menu");
 			}
 			GUILayout.EndArea();

@@ -20,6 +20,8 @@ public class Spawn : MonoBehaviour {
 	public int EnemySpawned;
 	public static int enemysAlive = 0;
 	public int MaxEnemys = 25;
+	// Set once the cap has cancelled the timers, so that spawning starts again below it.
+	private bool capped;
 	// Use this for initialization
 	void Start () {
 		// This static counter is reset for each scene; Enemy lowers it on every kill.
@@ -35,7 +37,9 @@ public class Spawn : MonoBehaviour {
 			spawn = false;
 			// At the cap, any pending spawns are cancelled.
 			StopAllCoroutines();
-		}  else if (enemysAlive < MaxEnemys) {
+			capped = true;
+		}  else if (enemysAlive < MaxEnemys && capped) {
+			capped = false;
 			spawn = true;
 		}
 		if(spawn){
