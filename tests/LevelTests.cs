@@ -11,6 +11,15 @@ public class LevelTests {
 
 	static string[] Play (Start start, params string[] commands) => start.Run (commands.Prepend ("click Start Game").ToArray ());
 
+	/// <summary>Runs Setup and loads Level1 in this process, in an empty folder, for frames run one by one.</summary>
+	static void InLevel1 () {
+		Directory.SetCurrentDirectory (Directory.CreateTempSubdirectory ().FullName);
+		Program.AddScenes ();
+		Engine.Load ("Setup");
+		Engine.Frame ();
+		Engine.Load ("Level1");
+	}
+
 	[Fact]
 	public void EnemiesComeAndBulletsKillThemForPoints () {
 		var start = new Start ();
@@ -31,11 +40,7 @@ public class LevelTests {
 
 	[Fact]
 	public void SpawningStopsAtTheCapAndGoesOnAfterAKill () {
-		Directory.SetCurrentDirectory (Directory.CreateTempSubdirectory ().FullName);
-		Program.AddScenes ();
-		Engine.Load ("Setup");
-		Engine.Frame ();
-		Engine.Load ("Level1");
+		InLevel1 ();
 		GameObject.FindWithTag ("Player").transform.position = new Vector3 (0, 0, -3000);
 		var enemies = () => Engine.objects.Where (o => o.tag == "Enemy").ToList ();
 		for (int i = 0; i < 1500; i++) {
@@ -131,11 +136,7 @@ public class LevelTests {
 
 	[Fact]
 	public void SoundObjectsGoWhenTheirClipEnds () {
-		Directory.SetCurrentDirectory (Directory.CreateTempSubdirectory ().FullName);
-		Program.AddScenes ();
-		Engine.Load ("Setup");
-		Engine.Frame ();
-		Engine.Load ("Level1");
+		InLevel1 ();
 		int Sounds () => Engine.objects.Count (o => o.GetComponent<GunShotScript> () != null);
 		Input.buttons.Add ("Fire1");
 		for (int i = 0; i < 10; i++) {
