@@ -16,7 +16,7 @@ public class Enemy : MonoBehaviour {
 	void Start () {
 		Target = GameObject.FindWithTag ("Player").transform;
 		// Read once at start; the reward branches below compare against this name.
-		levelName = Application.loadedLevelName.ToString (); 
+		levelName = Application.loadedLevelName; 
 	}
 	
 	// Update is called once per frame

@@ -76,31 +76,31 @@ public class Score : MonoBehaviour {
 		string line = theReader.ReadLine ();
 		while(line != null){
 			// Keys must match the names written in Saving exactly; any other line is ignored.
-			var entries = line.ToString().Split(':');
+			var entries = line.Split(':');
 			if (entries[0]=="Rounds"){
-				Rounds = int.Parse (entries[1].ToString());
+				Rounds = int.Parse (entries[1]);
 			}
 			if (entries[0]=="RoundLV"){
-				Upgrades.showUp = int.Parse (entries[1].ToString());
+				Upgrades.showUp = int.Parse (entries[1]);
 			}
 			if (entries[0]=="Points"){
-				points = int.Parse (entries[1].ToString());
+				points = int.Parse (entries[1]);
 			}
 			if (entries[0]=="Upgrade_Points"){
-				Upgrades.upgrades = int.Parse (entries[1].ToString());
+				Upgrades.upgrades = int.Parse (entries[1]);
 			}
 			if (entries[0]=="Maps Unlocked"){
-				MapScene.LV = int.Parse (entries[1].ToString());
+				MapScene.LV = int.Parse (entries[1]);
 			}
 			if (entries[0]=="Map"){
 				// bool.Parse trims whitespace and accepts the True/False text written by ToString.
-				Upgrades.BoughtMap = bool.Parse(entries[1].ToString());
+				Upgrades.BoughtMap = bool.Parse(entries[1]);
 			}	
 			if (entries[0]=="Map SH"){
-				Upgrades.showUpMaps = int.Parse (entries[1].ToString());
+				Upgrades.showUpMaps = int.Parse (entries[1]);
 			}
 			if (entries[0]=="HS"){
-				heighScore = int.Parse (entries[1].ToString());
+				heighScore = int.Parse (entries[1]);
 			}
 			line = theReader.ReadLine ();
 		}

@@ -27,10 +27,10 @@ public class Setup : MonoBehaviour {
 		StreamReader theReader = File.OpenText (path+ "SetUpGame.txt");
 		string line = theReader.ReadLine ();
 		while(line != null){
-			var entries = line.ToString().Split(':');
+			var entries = line.Split(':');
 			if(entries[0] == "Setup"){
 				// int.Parse accepts the leading space that remains after splitting on ':'.
-				Score.Rounds = int.Parse (entries[1].ToString());
+				Score.Rounds = int.Parse (entries[1]);
 			}		
 			line = theReader.ReadLine ();
 		}
