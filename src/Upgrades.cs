@@ -94,7 +94,7 @@ public class Upgrades : MonoBehaviour {
 			GUILayout.EndArea ();
 			// This price column sits beside the buttons, and its rows follow the same showUp and
 			// showUpMaps conditions.
-			GUILayout.BeginArea (new Rect (Screen.width / 2 + 100, Screen.height / 2 + -82, 120, 600));
+			GUILayout.BeginArea (new Rect (Screen.width / 2 + 100, Screen.height / 2 - 82, 120, 600));
 			GUI.skin.box = button;
 			GUILayout.Box ("Points needed:");
 			GUILayout.Box ("100");
