@@ -7,10 +7,10 @@ using System.Collections;
 public class Spawn : MonoBehaviour {
 	public int minTime;
 	public int maxTime;
-	private float time;
-	private float time1T;
-	private float time2T;
-	private float time3T;
+	private float delay1;
+	private float delay2;
+	private float delay3;
+	private float delay4;
 	public bool spawn;
 	public GameObject spawning;
 	public GameObject spawnPlace01;
@@ -43,26 +43,26 @@ public class Spawn : MonoBehaviour {
 			spawn = true;
 		}
 		if(spawn){
-			Here ();
+			StartTimers ();
 		}
 	}
-	void Here () {
+	void StartTimers () {
 		// Integer Random.Range excludes maxTime, so delays run from minTime to maxTime-1 whole
 		// seconds.
-		time = Random.Range(minTime, maxTime);
+		delay1 = Random.Range(minTime, maxTime);
 		StartCoroutine (time1());
-		time1T = Random.Range (minTime, maxTime);
+		delay2 = Random.Range (minTime, maxTime);
 		StartCoroutine (time2());
-		time2T = Random.Range (minTime, maxTime);
+		delay3 = Random.Range (minTime, maxTime);
 		StartCoroutine (time3());
-		time3T = Random.Range (minTime, maxTime);
+		delay4 = Random.Range (minTime, maxTime);
 		StartCoroutine (time4());
 	}
 	IEnumerator time1 () {
-		// Each timer runs up to its yield at once, so spawn is already false when Here returns. It
-		// is set again only when a timer finishes.
+		// Each timer runs up to its yield at once, so spawn is already false when StartTimers returns.
+		// It is set again only when a timer finishes.
 		spawn = false;
-		yield return new WaitForSeconds(time);
+		yield return new WaitForSeconds(delay1);
 		// Timers that end in the frame the cap is reached, before Update cancels the rest, spawn
 		// nothing.
 		if (enemysAlive >= MaxEnemys) {
@@ -76,7 +76,7 @@ public class Spawn : MonoBehaviour {
 	}
 	IEnumerator time2 () {
 		spawn = false;
-		yield return new WaitForSeconds(time1T);
+		yield return new WaitForSeconds(delay2);
 		if (enemysAlive >= MaxEnemys) {
 			yield break;
 		}
@@ -87,7 +87,7 @@ public class Spawn : MonoBehaviour {
 	}
 	IEnumerator time3 () {
 		spawn = false;
-		yield return new WaitForSeconds(time2T);
+		yield return new WaitForSeconds(delay3);
 		if (enemysAlive >= MaxEnemys) {
 			yield break;
 		}
@@ -98,7 +98,7 @@ public class Spawn : MonoBehaviour {
 	}
 	IEnumerator time4 () {
 		spawn = false;
-		yield return new WaitForSeconds(time3T);
+		yield return new WaitForSeconds(delay4);
 		if (enemysAlive >= MaxEnemys) {
 			yield break;
 		}
