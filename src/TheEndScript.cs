@@ -11,10 +11,10 @@ public class TheEndScript : MonoBehaviour {
 			Upgrades.upgrades += 1;
 		}
 		if (Score.newPoints == 0) {
-			Here();
+			Save();
 		}
 	}
-	void Here () {
+	void Save () {
 		Score.SaveB = true;
 	}
 }
