@@ -20,7 +20,7 @@ public class GunScript : MonoBehaviour {
 	private int ammoMin = 5;
 	private int ammoMax = 100;
 	private float gunShotsTimed;
-	private bool reloadUntil;
+	private bool startReload;
 	// Set while a reload waits, so that another press does not start a second one.
 	private bool reloading;
 	public GUIStyle gui;
@@ -68,7 +68,7 @@ public class GunScript : MonoBehaviour {
 			if(Input.GetButton("Fire1") && !canShoot) {
 				GetComponent<AudioSource>().Play();
 			}
-			ReloadV ();
+			Reload ();
 		}
 	}
 	void Audio () {
@@ -80,18 +80,18 @@ public class GunScript : MonoBehaviour {
 			gunShotsTimed = 0;
 		}
 	}
-	void ReloadV () {
+	void Reload () {
 		// A reload needs a magazine that is not full and at least one full magazine in reserve.
 		if (Input.GetKeyDown(KeyCode.R) && !reloading && ammo < Score.Rounds && allAmmo >= Score.Rounds){
-			reloadUntil = true;
+			startReload = true;
 		}
-		if (reloadUntil) {
+		if (startReload) {
 			StartCoroutine (ReloadTime());	
-			reloadUntil = false;
+			startReload = false;
 		}
 	}
 	IEnumerator ReloadTime () {
-		reloadUntil = false;
+		startReload = false;
 		reloading = true;
 		yield return new WaitForSeconds (1.6f);
 		GameObject ReloadingSound = Instantiate (reloadSound, transform.position, transform.rotation) as GameObject;
