@@ -11,7 +11,7 @@ public class MenuScore : MonoBehaviour {
 		GUI.skin.box = guiStyle;
 		GUILayout.Box ("WAR GAME: 2");
 		// Shows the high score held in Score, as read from the save file.
-		GUILayout.Box ("Best Score: "+Score.heighScore.ToString());
+		GUILayout.Box ("Best Score: "+Score.highScore.ToString());
 		if (GUILayout.Button("Go Back")){
 			Application.LoadLevel("Menu");
 		}

@@ -14,7 +14,7 @@ public class Score : MonoBehaviour {
 	public static bool LoadB;
 	public static int newPoints;
 
-	public static int heighScore;
+	public static int highScore;
 	public static int Rounds;
 	public static bool ShowGUI;
 	
@@ -25,10 +25,10 @@ public class Score : MonoBehaviour {
 	void Run () {
 		// On scene start, folds the last run's points into the high score and clears them. Points
 		// equal to the high score are left unchanged.
-		if (points > heighScore) {
-			heighScore = points;
+		if (points > highScore) {
+			highScore = points;
 			points = 0;
-		} else if (points < heighScore) {
+		} else if (points < highScore) {
 			points = 0;
 		}
 	}
@@ -66,7 +66,7 @@ public class Score : MonoBehaviour {
 		writer.WriteLine ("Maps Unlocked" + ":" + MapScene.LV.ToString());
 		writer.WriteLine("Map" + ":"+Upgrades.BoughtMap.ToString());
 		writer.WriteLine("Map SH" + ":" + Upgrades.showUpMaps.ToString());
-		writer.WriteLine ("HS" + ":" + heighScore.ToString());
+		writer.WriteLine ("HS" + ":" + highScore.ToString());
 		writer.Close ();
 		SaveB = false;
 	}
@@ -100,7 +100,7 @@ public class Score : MonoBehaviour {
 				Upgrades.showUpMaps = int.Parse (entries[1]);
 			}
 			if (entries[0]=="HS"){
-				heighScore = int.Parse (entries[1]);
+				highScore = int.Parse (entries[1]);
 			}
 			line = theReader.ReadLine ();
 		}
